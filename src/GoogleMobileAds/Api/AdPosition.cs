@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// Screen anchor where a banner is placed.
+	/// </summary>
+	public enum AdPosition
+	{
+		Top,
+		Bottom,
+		TopLeft,
+		TopRight,
+		BottomLeft,
+		BottomRight
+	}
+}

@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+
+public class showKemduongda : MonoBehaviour
+{
+	public GameObject[] Help;
+
+	public GameObject eff;
+
+	public Transform TransformEff;
+
+	public DrapItem drap;
+
+	public ActiveToPlay NextItem;
+
+	public ClearKemduongthe ClearKemduongthe;
+
+	private bool Check;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		if (Time.timeScale == 0f)
+		{
+			return;
+		}
+		if (!this.Check)
+		{
+			return;
+		}
+		// Proceeds only once all three items have been retagged, which means they are fully
+		// opaque.
+		if (GameObject.FindGameObjectsWithTag("Kemduongthe").Length != 3)
+		{
+			return;
+		}
+		if (GameObject.Find("BGScreen") != null)
+		{
+			GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioFinishAction();
+		}
+		// Cleared so the completion steps run once.
+		this.Check = false;
+		if (this.eff != null)
+		{
+			UnityEngine.Object.Instantiate(this.eff, this.TransformEff.position, Quaternion.identity);
+		}
+		this.drap.StopMove();
+		this.drap.SetPosDefault(false);
+		// The next group activates 1.1 s later.
+		base.Invoke("NextGroup", 1.1f);
+	}
+
+	private void NextGroup()
+	{
+		this.ClearKemduongthe.enabled = true;
+		this.NextItem.Active();
+	}
+
+	private void OnTriggerStay2D(Collider2D other)
+	{
+		for (int i = 1; i <= 3; i++)
+		{
+			if (other.gameObject.name == "Kemduongthe" + i)
+			{
+				this.Check = true;
+				Color color = other.GetComponent<SpriteRenderer>().color;
+				// Each physics step in contact adds 0.025 alpha. Starting from 0, it takes 40
+				// steps to reach 1.
+				color = new Color(color.r, color.g, color.b, color.a + 0.025f);
+				other.GetComponent<SpriteRenderer>().color = color;
+				if (color.a >= 1f)
+				{
+					this.Help[i - 1].SetActive(false);
+					this.NextItem.GetComponent<DrapItem>().Help2[i - 1] = this.Help[i - 1];
+					// The retag counts this item as done for the check in Update.
+					other.gameObject.tag = "Kemduongthe";
+				}
+			}
+		}
+	}
+}
