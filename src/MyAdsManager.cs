@@ -98,10 +98,11 @@ public class MyAdsManager : MonoBehaviour
 		if(Application.isEditor){
 			return;
 		}
-		// numAdsShow is never increased in this class, so this check passes every time.
+		// Each interstitial shown counts toward the cap of 4 that the level buttons and Loading read.
 		if (numAdsShow < 4) {
 			if (interstitial.IsLoaded ()) {
 			interstitial.Show ();
+			numAdsShow++;
 			}
 		} 
 		 

@@ -1,5 +1,7 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 public class MenuTests : World
 {
@@ -14,7 +16,7 @@ public class MenuTests : World
 	[Fact]
 	public void MenuButtons()
 	{
-		MainCamera();
+		Show(MainCamera());
 		Button<ButtonControl>("Play1", 0).MethodCallback = "PlayGame1";
 		Button<ButtonControl>("More", 2).MethodCallback = "MoreGame";
 		Engine.Frame();
@@ -35,7 +37,7 @@ public class MenuTests : World
 	[Fact]
 	public void CloseDialogExitRestoresTimeAndQuitGameQuits()
 	{
-		MainCamera();
+		Show(MainCamera());
 		GameObject dialog = Obj("DialogExit");
 		ButtonControl close = Button<ButtonControl>("Close", 0);
 		close.MethodCallback = "CloseDialogExit";
@@ -54,9 +56,9 @@ public class MenuTests : World
 	[Fact]
 	public void TweenPressShrinksRestoresThenSendsItsMessage()
 	{
-		MainCamera();
+		Show(MainCamera());
 		GameObject target = Obj("Target");
-		ButtonControl receiver = target.AddComponent<ButtonControl>();
+		target.AddComponent<ButtonControl>();
 		target.SetActive(true);
 		TweenPress press = Button<TweenPress>("Press", 0);
 		press.timeEff = 0.1f;
@@ -72,5 +74,94 @@ public class MenuTests : World
 		Engine.Run(0.1f);
 		Assert.Equal(1f, press.transform.localScale.x, 3);
 		Assert.Equal("Home", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LevelsGoStraightToPlayOnceFourInterstitialsWereShown()
+	{
+		Register();
+		First();
+		Engine.Frame();
+		Application.LoadLevel("SelectLevel");
+		Engine.Frame();
+		for (int i = 0; i < 4; i++)
+			MyAdsManager.ShowInterStitial();
+
+		Click(0, 0);
+		Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel1"));
+		Assert.Equal("Play1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void CheckActiveOpensUnlockedLevelsAndAnimatesTheNextOrTheFirst()
+	{
+		PlayerPrefs.SetInt("UnlockLevel2", 1);
+		GameObject[] buttons = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			buttons[i] = Obj("Level" + (i + 1), i * 2, 0, 1);
+			buttons[i].collider2D.enabled = false;
+			buttons[i].AddComponent<CheckActive>().level = i + 1;
+			Animator animator = buttons[i].AddComponent<Animator>();
+			animator.enabled = false;
+			animator.SetInteger("state", 5);
+		}
+		for (int i = 0; i < 3; i++)
+		{
+			buttons[i].GetComponent<CheckActive>().ani_BT1 = buttons[0].GetComponent<Animator>();
+			buttons[i].GetComponent<CheckActive>().ani_BTNext = buttons[(i + 1) % 3].GetComponent<Animator>();
+		}
+		Show(buttons);
+		Assert.True(buttons[0].collider2D.enabled);
+		Assert.True(buttons[1].collider2D.enabled);
+		Assert.False(buttons[2].collider2D.enabled);
+
+		buttons[0].SendMessage("FinishAnimation");
+		Assert.Equal(1, buttons[0].GetComponent<Animator>().GetInteger("state"));
+		Assert.True(buttons[1].GetComponent<Animator>().enabled);
+		Assert.Equal(0, buttons[1].GetComponent<Animator>().GetInteger("state"));
+
+		buttons[1].SendMessage("FinishAnimation");
+		Assert.Equal(5, buttons[2].GetComponent<Animator>().GetInteger("state"));
+		Assert.Equal(0, buttons[0].GetComponent<Animator>().GetInteger("state"));
+	}
+
+	[Fact]
+	public void BackKeyClosesAPopupFirstThenTogglesTheQuitDialog()
+	{
+		GameObject ads = Obj("Ads");
+		ads.AddComponent<MyAdsManager>();
+		GameObject camera = MainCamera();
+		FullScreen full = camera.AddComponent<FullScreen>();
+		full.EnableBanner = true;
+		full.DialogQuit = Obj("DialogQuit");
+		GameObject terms = Obj("TermOfUse1");
+		terms.AddComponent<TermOfUse>();
+		GameObject canvas = Obj("Canvas");
+		GraphicRaycaster raycaster = canvas.AddComponent<GraphicRaycaster>();
+		Show(ads, camera, terms, canvas);
+		Engine.Frame();
+		Assert.Equal(100f / 60f, camera.GetComponent<Camera>().aspect, 4);
+		Assert.Equal(GraphicRaycaster.BlockingObjects.All, raycaster.blockingObjects);
+		Assert.True(Banner().IsShown);
+
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(terms.activeSelf);
+		Assert.False(full.DialogQuit.activeSelf);
+
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(full.DialogQuit.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(AudioListener.pause);
+		Assert.False(Banner().IsShown);
+
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(full.DialogQuit.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
+		Assert.True(Banner().IsShown);
 	}
 }

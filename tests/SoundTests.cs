@@ -1,24 +1,17 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class SoundTests : World
 {
-	static AudioSource Source(GameObject g, bool loop)
-	{
-		AudioSource source = g.AddComponent<AudioSource>();
-		source.clip = AudioClip.Create("clip", 44100, 1, 44100, false);
-		source.loop = loop;
-		return source;
-	}
-
 	[Fact]
 	public void SoundSettingSwitchesMusicSpriteAndEffects()
 	{
-		MainCamera();
+		Show(MainCamera());
 		GameObject bg = Obj("BG");
 		Sound sound = bg.AddComponent<Sound>();
-		sound.audioBG = Source(bg, true);
-		sound.audioClick = Source(bg, false);
+		sound.audioBG = Source(bg, 60, true);
+		sound.audioClick = Source(bg, 1);
 		bg.SetActive(true);
 		GameObject screen = Obj("BGScreen");
 		SoundEffect effects = screen.AddComponent<SoundEffect>();
@@ -27,8 +20,8 @@ public class SoundTests : World
 		GameObject button = Obj("Sound", 0, 0, 1);
 		SpriteRenderer render = button.AddComponent<SpriteRenderer>();
 		SoundSetting setting = button.AddComponent<SoundSetting>();
-		setting.sprite_music = new Sprite();
-		setting.sprite_nomusic = new Sprite();
+		setting.sprite_music = Blank();
+		setting.sprite_nomusic = Blank();
 		button.AddComponent<ButtonControl>().MethodCallback = "Setting";
 		button.SetActive(true);
 		Engine.Frame();

@@ -1,4 +1,5 @@
 using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -6,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty world and builds what it needs as a scene would hold it.
+/// Each test starts from an empty world, as a fresh start of the game, and builds what it needs
+/// with the example's scenes and helpers.
 /// </summary>
 public abstract class World
 {
@@ -14,41 +16,11 @@ public abstract class World
 	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
-		// MyAdsManager keeps its ad count in a static that outlives scenes; each test starts at none.
+		// MyAdsManager keeps its ads and their count in statics that outlive scenes.
+		foreach (string field in new[] { "bannerView", "interstitial" })
+			typeof(MyAdsManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).SetValue(null, null);
 		typeof(MyAdsManager).GetField("numAdsShow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 	}
 
-	// An object built inactive, so that its fields are filled before it wakes; box > 0 gives it a
-	// collider of that size.
-	protected static GameObject Obj(string name, float x = 0, float y = 0, float box = 0)
-	{
-		GameObject g = new GameObject(name);
-		g.SetActive(false);
-		g.transform.position = new Vector3(x, y, 0);
-		if (box > 0)
-			g.AddComponent<BoxCollider2D>().size = new Vector2(box, box);
-		return g;
-	}
-
-	// The main camera at the origin, 3 units half high on the 1000 x 600 screen: 100 pixels a unit.
-	protected static Camera MainCamera()
-	{
-		GameObject g = Obj("Main Camera");
-		g.tag = "MainCamera";
-		Camera camera = g.AddComponent<Camera>();
-		camera.orthographicSize = 3;
-		g.SetActive(true);
-		return camera;
-	}
-
-	protected static void Point(float x, float y) => Engine.Pointer(x * 100 + 500, y * 100 + 300);
-
-	protected static void Click(float x, float y)
-	{
-		Point(x, y);
-		Engine.Press();
-		Engine.Frame();
-		Engine.Release();
-		Engine.Frame();
-	}
+	protected static BannerView Banner() => (BannerView)typeof(MyAdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 }

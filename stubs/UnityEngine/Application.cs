@@ -89,7 +89,7 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			fetch = url.StartsWith("file://") ? File.ReadAllBytesAsync(new Uri(url).LocalPath) : client.GetByteArrayAsync(url);
+			fetch = Task.Run(() => url.StartsWith("file://") ? File.ReadAllBytes(new Uri(url).LocalPath) : client.GetByteArrayAsync(url).Result);
 		}
 
 		public bool isDone => fetch.IsCompleted;
