@@ -19,6 +19,7 @@ public class ItemManager : MonoBehaviour {
         //get index saved from file
         if (PlayerPrefs.GetInt(gameObject.name) != 0)
         {
+            index = PlayerPrefs.GetInt(gameObject.name);
             render = GetComponent<SpriteRenderer>();
             // The saved index must lie within imgs. A null slot leaves the object as it was placed
             // in the scene.
@@ -128,8 +129,7 @@ public class ItemManager : MonoBehaviour {
 
     public Sprite GetSprite()
     {
-        // Awake does not set index from the saved pref, so index is 0 until ChangeItem or
-        // AutoChange runs.
+        // index starts at the saved item, then follows ChangeItem and AutoChange.
         return imgs[index];
     }
 }

@@ -74,7 +74,7 @@ namespace Holoville.HOTween
 			elapsed += time;
 			float t = elapsed + Engine.Tolerance >= duration ? 1 : elapsed / duration;
 			foreach ((PropertyInfo property, Vector3 from, Vector3 to) in props)
-				property.SetValue(target, from + (to - from) * t);
+				property.SetValue(target, t < 1 ? from + (to - from) * t : to);
 			if (t < 1)
 				return false;
 			onComplete?.Invoke();

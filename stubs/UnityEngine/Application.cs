@@ -47,8 +47,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 
 		public static float deltaTime { get; internal set; }
-
-		public static float time { get; internal set; }
 	}
 
 	public static class Screen
@@ -84,12 +82,12 @@ namespace UnityEngine
 	// Fetches file:// and http(s):// URLs for real, in the background.
 	public class WWW
 	{
-		static readonly HttpClient client = new HttpClient();
+		static HttpClient client;
 		readonly Task<byte[]> fetch;
 
 		public WWW(string url)
 		{
-			fetch = Task.Run(() => url.StartsWith("file://") ? File.ReadAllBytes(new Uri(url).LocalPath) : client.GetByteArrayAsync(url).Result);
+			fetch = Task.Run(() => url.StartsWith("file://") ? File.ReadAllBytes(new Uri(url).LocalPath) : (client ??= new HttpClient()).GetByteArrayAsync(url).Result);
 		}
 
 		public bool isDone => fetch.IsCompleted;
@@ -111,10 +109,11 @@ namespace UnityEngine
 			}
 		}
 
-		// A frame waits up to its own length for a fetch in flight.
+		// A frame waits (up to 10 s) for a fetch that a coroutine waits on, so that a download
+		// lands within one frame of game time, however busy the machine.
 		internal bool Wait()
 		{
-			((IAsyncResult)fetch).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(Engine.FrameTime));
+			((IAsyncResult)fetch).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10));
 			return isDone;
 		}
 	}

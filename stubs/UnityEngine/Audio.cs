@@ -13,7 +13,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		bool playing;
-		float startAt;
+		double startAt;
 
 		public AudioClip clip;
 		public float volume = 1;

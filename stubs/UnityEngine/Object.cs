@@ -231,9 +231,9 @@ namespace UnityEngine
 
 		public static void print(object message) => Debug.Log(message);
 
-		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation(this, methodName, Time.time + time, -1));
+		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation(this, methodName, Engine.clock + time, -1));
 
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invocation(this, methodName, Time.time + time, repeatRate));
+		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invocation(this, methodName, Engine.clock + time, repeatRate));
 
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
 
