@@ -117,8 +117,7 @@ namespace UnityEngine
 
 	public enum TextureFormat
 	{
-		RGB24,
-		ARGB32
+		RGB24
 	}
 
 	public class Texture2D : Texture
