@@ -37,10 +37,12 @@ public static class Scenes
 
 	public static Sprite Blank() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 
+	public static AudioClip Clip(float seconds) => AudioClip.Create("clip", (int)(seconds * 44100), 1, 44100, false);
+
 	public static AudioSource Source(GameObject g, float seconds, bool loop = false)
 	{
 		AudioSource source = g.AddComponent<AudioSource>();
-		source.clip = AudioClip.Create("clip", (int)(seconds * 44100), 1, 44100, false);
+		source.clip = Clip(seconds);
 		source.loop = loop;
 		return source;
 	}
@@ -141,7 +143,7 @@ public static class Scenes
 	static void Play1()
 	{
 		GameObject screen = Obj("BGScreen");
-		screen.AddComponent<SoundEffect>();
+		screen.AddComponent<SoundEffect>().audio_start = Clip(2);
 		Show(MainCamera(), screen);
 	}
 }

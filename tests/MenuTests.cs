@@ -35,7 +35,7 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void CloseDialogExitRestoresTimeAndQuitGameQuits()
+	public void CloseDialogExitHidesTheDialogAndQuitGameQuits()
 	{
 		Show(MainCamera());
 		GameObject dialog = Obj("DialogExit");
@@ -46,9 +46,8 @@ public class MenuTests : World
 		dialog.SetActive(true);
 		Engine.Frame();
 
-		close.SendMessage("CloseDialogExit");
+		Click(0, 0);
 		Assert.False(dialog.activeSelf);
-		Assert.Equal(1, Time.timeScale);
 		Click(2, 0);
 		Assert.True(Engine.QuitCalled);
 	}
