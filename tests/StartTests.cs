@@ -64,6 +64,16 @@ public class StartTests : World
 		Click(3, 1);
 		Assert.Equal("market://details?id=com.example.promo", Assert.Single(Engine.OpenedURLs));
 		Assert.Null(GameObject.Find("XmlImage"));
+
+		// The end screen's image shows the end pair.
+		GameObject end = Obj("XmlImageEnd", 3, -2, 1);
+		XmlImage image = end.AddComponent<XmlImage>();
+		image.myXmlImage = end.AddComponent<SpriteRenderer>();
+		end.AddComponent<ButtonControl>().MethodCallback = "gotoLink";
+		Show(end);
+		Assert.Same(GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().mySpriteEnd, image.myXmlImage.sprite);
+		Click(3, -2);
+		Assert.Equal("market://details?id=com.example.promo.end", Engine.OpenedURLs[1]);
 	}
 
 	[Fact]

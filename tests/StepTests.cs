@@ -19,6 +19,11 @@ public class StepTests : World
 		drap.OJChild = new[] { child };
 		Show(item, child, help1, shadow);
 
+		Time.timeScale = 0;
+		Grab(-2, 0);
+		Assert.True(help1.activeSelf);
+		Drop();
+		Time.timeScale = 1;
 		Grab(-2, 0);
 		Assert.False(help1.activeSelf);
 		Assert.True(help2.activeSelf);
@@ -28,6 +33,9 @@ public class StepTests : World
 		AssertAt(1, 1, item.transform);
 		Drop();
 		Assert.False(item.collider2D.enabled);
+		// It cannot be caught on its way home.
+		Grab(1, 1);
+		Drop();
 		Engine.Run(1);
 		AssertAt(-2, 0, item.transform);
 		Assert.True(item.collider2D.enabled);

@@ -65,8 +65,11 @@ namespace UnityEngine
 	{
 		internal virtual Rect Box => new Rect(transform.position.x, transform.position.y, 0, 0);
 
+		// A collider that is off, or on an object that is off, is out of the physics world.
 		public bool OverlapPoint(Vector2 point)
 		{
+			if (!enabled || !gameObject.activeInHierarchy)
+				return false;
 			Rect box = Box;
 			return point.x >= box.x && point.x <= box.x + box.width && point.y >= box.y && point.y <= box.y + box.height;
 		}
