@@ -62,8 +62,11 @@ namespace Holoville.HOTween
 			this.target = target;
 			this.duration = duration;
 			onComplete = parms.onComplete;
-			props = parms.props.Select(p => target.GetType().GetProperty(p.name)).Zip(parms.props,
-				(property, p) => (property, (Vector3)property.GetValue(target), p.to)).ToList();
+			props = parms.props.Select(p =>
+			{
+				PropertyInfo property = target.GetType().GetProperty(p.name);
+				return (property, (Vector3)property.GetValue(target), p.to);
+			}).ToList();
 		}
 
 		// Moves a step; true once done.

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		internal static bool held, down, up;
+		internal static bool down, up;
 		internal static KeyCode? key;
 		static Collider2D pressed, over;
 
@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			held = down = up = false;
+			down = up = false;
 			key = null;
 			pressed = over = null;
 			mousePosition = Vector3.zero;
