@@ -27,9 +27,10 @@ public class ButtonControl : MonoBehaviour
 		print("close exit");
 		if(DialogExit != null)
 		{
-			// Restore time before hiding the dialog, or every button stays locked by the time
-			// scale check.
+			// Restore time and audio before hiding the dialog, as the back key does, or every
+			// button stays locked by the time scale check.
 			Time.timeScale = 1;
+			AudioListener.pause = false;
 			DialogExit.SetActive(false);
 		}
 	}
@@ -46,8 +47,8 @@ public class ButtonControl : MonoBehaviour
 	void OnMouseUpAsButton()
 	{
 		// A time scale of 0 marks the exit dialog as open; clicks on buttons underneath are
-		// ignored until it is closed.
-		if(Time.timeScale == 0)
+		// ignored until it is closed, but the dialog's own Quit and Close buttons still work.
+		if(Time.timeScale == 0 && MethodCallback != "QuitGame" && MethodCallback != "CloseDialogExit")
 			return;
 		
 		SendMessage(MethodCallback);		

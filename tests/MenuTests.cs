@@ -35,19 +35,31 @@ public class MenuTests : World
 	}
 
 	[Fact]
-	public void CloseDialogExitHidesTheDialogAndQuitGameQuits()
+	public void TheQuitDialogsCloseAndQuitWorkWhileItFreezesTime()
 	{
-		Show(MainCamera());
-		GameObject dialog = Obj("DialogExit");
+		GameObject camera = MainCamera();
+		GameObject dialog = camera.AddComponent<FullScreen>().DialogQuit = Obj("DialogQuit");
+		GameObject ads = Obj("Ads");
+		ads.AddComponent<MyAdsManager>();
+		Show(ads, camera);
+		Button<ButtonControl>("More", -2).MethodCallback = "MoreGame";
 		ButtonControl close = Button<ButtonControl>("Close", 0);
 		close.MethodCallback = "CloseDialogExit";
 		close.DialogExit = dialog;
 		Button<ButtonControl>("Quit", 2).MethodCallback = "QuitGame";
-		dialog.SetActive(true);
+		Engine.Key(KeyCode.Escape);
 		Engine.Frame();
 
+		Click(-2, 0);
+		Assert.Empty(Engine.OpenedURLs);
 		Click(0, 0);
 		Assert.False(dialog.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
+
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(dialog.activeSelf);
 		Click(2, 0);
 		Assert.True(Engine.QuitCalled);
 	}
@@ -155,6 +167,13 @@ public class MenuTests : World
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Assert.False(Banner().IsShown);
+		// No physics while time is frozen: a treatment tool over a spot leaves it as it is.
+		GameObject tool = Obj("Tool", 5, 0, 1);
+		tool.AddComponent<Chuabenh>();
+		Show(tool);
+		SpriteRenderer spot = Patch("vetdo1", 5, 0).GetComponent<SpriteRenderer>();
+		Engine.Run(0.1f);
+		Assert.Equal(1, spot.color.a);
 
 		Engine.Key(KeyCode.Escape);
 		Engine.Frame();
@@ -162,5 +181,6 @@ public class MenuTests : World
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
 		Assert.True(Banner().IsShown);
+		Assert.True(spot.color.a < 1);
 	}
 }
