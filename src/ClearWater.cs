@@ -61,11 +61,11 @@ public class ClearWater : MonoBehaviour {
 
             //Destruce after 3s
             timetmp += Time.deltaTime;
-            // timetmp is shared by every waterMini and never reset. Once 3 s of contact have added
-            // up, any drop it touches is destroyed on its next stay frame.
+            // timetmp starts again once a drop is destroyed, so each drop needs its own 3 s.
             if (timetmp >= 3)
             {
                 Destroy(other.gameObject);
+                timetmp = 0;
             }
         }
     }

@@ -82,7 +82,7 @@ public class StepTests : World
 	}
 
 	[Fact]
-	public void DryingRemovesADropAfterThreeSecondsOfContact()
+	public void DryingRemovesEachDropAfterThreeSecondsOfItsOwnContact()
 	{
 		Stage();
 		ClearWater towel = Tool<ClearWater>(-2, 0);
@@ -90,10 +90,15 @@ public class StepTests : World
 		towel.NextItem = NextItem();
 		Show(towel.gameObject);
 		Patch("Drop", 2, 0, 1, "waterMini");
+		Patch("Drop", 2, 2, 1, "waterMini");
 
 		Grab(-2, 0);
 		Drag(2, 0, 2.9f);
-		Assert.NotNull(GameObject.FindGameObjectWithTag("waterMini"));
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("waterMini").Length);
+		Engine.Run(0.2f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("waterMini"));
+		Drag(2, 2, 2.9f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("waterMini"));
 		Engine.Run(0.2f);
 		Assert.Null(GameObject.FindGameObjectWithTag("waterMini"));
 		Engine.Run(1.2f);
