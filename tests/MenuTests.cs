@@ -168,9 +168,7 @@ public class MenuTests : World
 		Assert.True(AudioListener.pause);
 		Assert.False(Banner().IsShown);
 		// No physics while time is frozen: a treatment tool over a spot leaves it as it is.
-		GameObject tool = Obj("Tool", 5, 0, 1);
-		tool.AddComponent<Chuabenh>();
-		Show(tool);
+		Show(Tool<Chuabenh>(5, 0).gameObject);
 		SpriteRenderer spot = Patch("vetdo1", 5, 0).GetComponent<SpriteRenderer>();
 		Engine.Run(0.1f);
 		Assert.Equal(1, spot.color.a);
