@@ -49,6 +49,12 @@ public class Capture : MonoBehaviour
         // otherwise skip.
         camera.cullingMask = -1;
         camera.targetTexture = renderTexture;
+        // The last shot and its sprite are freed before the new ones are made.
+        if (screenShot != null)
+        {
+            Destroy(imgKhunghinh.sprite);
+            Destroy(screenShot);
+        }
         screenShot = new Texture2D(renderTexture.width, renderTexture.height, TextureFormat.RGB24, false);//cat khung hinh 
         camera.Render();
         // ReadPixels reads from the active RenderTexture, so it must be set after Render and
@@ -94,9 +100,9 @@ public class Capture : MonoBehaviour
             GrBT.SetActive(true);
         Khunghinh.SetActive(false);
         byte[] bytes = screenShot.EncodeToPNG();
-        // The name includes the time to the second, plus month, day and year, so saves in
+        // The name includes the 24-hour time to the second, plus month, day and year, so saves in
         // different seconds do not overwrite each other.
-        string filename = "/mnt/sdcard/" + "PrincessWeddingCeremony:_" + System.DateTime.Now.ToString("hhmmssMMddyyyy") + ".png";
+        string filename = "/mnt/sdcard/" + "PrincessWeddingCeremony_" + System.DateTime.Now.ToString("HHmmssMMddyyyy") + ".png";
         File.WriteAllBytes(filename, bytes);
     }
 }

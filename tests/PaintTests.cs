@@ -114,9 +114,11 @@ public class PaintTests : World
 		Assert.False(frame.activeSelf);
 		Assert.True(buttons.activeSelf);
 		string saved = Assert.Single(Directory.GetFiles("/mnt/sdcard").Except(before));
+		// The device's storage takes no colon in a file name.
+		Assert.DoesNotContain(":", Path.GetFileName(saved));
 		Texture2D png = new Texture2D(1, 1);
 		png.LoadImage(File.ReadAllBytes(saved));
 		File.Delete(saved);
-		Assert.Equal(photo.GetPixels(), png.GetPixels());
+		Assert.Equal(capture.imgKhunghinh.sprite.texture.GetPixels(), png.GetPixels());
 	}
 }
