@@ -65,7 +65,11 @@ public class showKemduongda : MonoBehaviour
 		{
 			if (other.gameObject.name == "Kemduongthe" + i)
 			{
-				this.Check = true;
+				// A finished item no longer arms the check, so the completion steps run once.
+				if (other.gameObject.tag != "Kemduongthe")
+				{
+					this.Check = true;
+				}
 				Color color = other.GetComponent<SpriteRenderer>().color;
 				// Each physics step in contact adds 0.025 alpha. Starting from 0, it takes 40
 				// steps to reach 1.

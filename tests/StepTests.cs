@@ -160,7 +160,10 @@ public class StepTests : World
 	public void BodyCreamRaisesThreePatchesThenFadesThem()
 	{
 		Stage();
-		showKemduongda cream = Tool<showKemduongda>(-2, 1);
+		// The cream's tip is a trigger of its own under the tool, so it stays on after StopMove.
+		GameObject tool = Obj("Cream", -2, 1, 1), tip = Obj("Tip", 0.4f, 0, 0.2f);
+		tip.transform.parent = tool.transform;
+		showKemduongda cream = tip.AddComponent<showKemduongda>();
 		ClearKemduongthe clear = Tool<ClearKemduongthe>(-2, -1);
 		clear.enabled = false;
 		clear.GetComponent<DrapItem>().Help2 = new GameObject[3];
@@ -168,7 +171,9 @@ public class StepTests : World
 		clear.NextItem = Water().gameObject;
 		clear.Activelater = NextItem();
 		clear.Gr_watereff = Obj("WaterEff");
-		cream.drap = cream.GetComponent<DrapItem>();
+		cream.drap = Drap(tool, -2, 1);
+		(cream.eff = Eff()).tag = "Eff";
+		cream.TransformEff = tip.transform;
 		cream.NextItem = clear.gameObject.AddComponent<ActiveToPlay>();
 		cream.ClearKemduongthe = clear;
 		cream.Help = clear.Help = new GameObject[3];
@@ -177,19 +182,21 @@ public class StepTests : World
 			Show(cream.Help[i] = Obj("Help"));
 			Patch("Kemduongthe" + (i + 1), 2 + i * 0.2f, 0, 0);
 		}
-		Show(cream.gameObject);
+		Show(tool, tip);
 
 		Grab(-2, 1);
-		Drag(2.2f, 0, 1);
+		Drag(1.8f, 0, 1);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Kemduongthe").Length);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Eff"));
 		Assert.Equal(cream.Help, clear.GetComponent<DrapItem>().Help2);
 		Assert.All(cream.Help, help => Assert.False(help.activeSelf));
 		Engine.Run(1.1f);
 		Assert.True(clear.enabled);
 		AssertActive(cream.NextItem);
 
+		// The tip went on over the patches on its way home, so they start above full.
 		Grab(-2, -1);
-		Drag(2.2f, 0, 1.2f);
+		Drag(2.2f, 0, 1.5f);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Kemduongthe"));
 		Assert.All(cream.Help, help => Assert.True(help == null));
 		Engine.Run(1.2f);
