@@ -41,7 +41,7 @@ public class TweenManager : MonoBehaviour
 	{
 		this.destroy = des;
 		TweenParms tweenParms = new TweenParms();
-		tweenParms.Prop("localPosition", this.posDf);
+		tweenParms.Prop("position", this.posDf);
 		HOTween.To(base.transform, 1f, tweenParms).ApplyCallback(CallbackType.OnComplete, new TweenDelegate.TweenCallback(this.Kill));
 	}
 

@@ -197,7 +197,11 @@ public class ToolTests : World
 		layer.IsSortLayer = layer.IsDestroy = true;
 		layer.layer = 7;
 		layer.timeLife = 0.5f;
-		Show(helps, groups, check.gr_disactive[0], scroll, particles);
+		GameObject board = Obj("Board", 1, 1), group = Obj("Group");
+		group.transform.parent = board.transform;
+		TweenManager tween = group.AddComponent<TweenManager>();
+		tween.posNew = new Vector3(0, 5, 0);
+		Show(helps, groups, check.gr_disactive[0], scroll, particles, board, group);
 		Assert.Equal((7, "Particle"), (particles.renderer.sortingOrder, particles.renderer.sortingLayerName));
 
 		Grab(0, 0);
@@ -211,6 +215,14 @@ public class ToolTests : World
 		Engine.Run(1);
 		AssertAt(3, 1, scroll.transform);
 		Assert.True(particles == null);
+
+		// A group under an offset parent goes back to where it started.
+		tween.MoveToNewPosition(false);
+		Engine.Run(1);
+		AssertAt(1, 6, group.transform);
+		tween.MoveToPositionDefault(false);
+		Engine.Run(1);
+		AssertAt(1, 1, group.transform);
 	}
 
 	[Fact]
