@@ -109,12 +109,13 @@ public class MyAdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An interstitial is shown only once, so a new one is created and loaded whenever the last one
-	/// closes, and the handler is attached again.
+	/// An interstitial is shown only once, so whenever the last one closes it is destroyed, a new one
+	/// is created and loaded, and the handler is attached again.
 	/// </summary>
 	public void HandleInterstitialClosed (object sender, EventArgs args)
 	{
-		 
+		// The closed one is freed before its replacement is made.
+		interstitial.Destroy ();
 		interstitial = new InterstitialAd (INTERSTITITALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest request = new AdRequest.Builder ().Build ();

@@ -87,7 +87,10 @@ public class Sound : MonoBehaviour
 
 	public void SetMusicBG(int index)
 	{
-		this.audioBG.clip = this.soundBG[index];
+		if (this.audioBG != null)
+		{
+			this.audioBG.clip = this.soundBG[index];
+		}
 		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audioBG != null)
 		{
 			this.audioBG.Play();

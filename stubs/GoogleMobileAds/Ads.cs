@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in's ad types that src/ names and its own files lack
 // (GoogleMobileAds.Api): no ads are fetched or drawn; a banner keeps whether it is shown, and an
-// interstitial is loaded by LoadAd and closed by the user as soon as it is shown.
+// interstitial is loaded by LoadAd, closed by the user as soon as it is shown, and freed by Destroy.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -57,6 +57,13 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Console.WriteLine("Interstitial shown");
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+		}
+
+		// Freed: it can't be shown again and sends no more events.
+		public void Destroy()
+		{
+			loaded = false;
+			OnAdClosed = null;
 		}
 	}
 
