@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -22,23 +21,23 @@ public class Sound : MonoBehaviour
 
 	private void Awake()
 	{
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	private void Start()
 	{
 		// The intro sound plays only if sound is on. Background music starts later, in NextScreen.
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audio_NPT != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audio_NPT != null)
 		{
-			this.audio_NPT.Play();
+			audio_NPT.Play();
 		}
 		// After 5 seconds, background music starts and the Home scene loads.
-		base.Invoke("NextScreen", 5f);
+		Invoke("NextScreen", 5f);
 	}
 
 	private void NextScreen()
 	{
-		this.PlayAudioBG();
+		PlayAudioBG();
 		Application.LoadLevel("Home");
 	}
 
@@ -54,54 +53,54 @@ public class Sound : MonoBehaviour
 			return;
 		}
 		Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		if (this.particlesTouch != null)
+		if (particlesTouch != null)
 		{
 			// Z is forced to 0 so the effect appears in the 2D plane, not at the camera's depth.
-			UnityEngine.Object.Instantiate(this.particlesTouch, new Vector3(vector.x, vector.y, 0f), Quaternion.identity);
+			Instantiate(particlesTouch, new Vector3(vector.x, vector.y, 0f), Quaternion.identity);
 		}
 	}
 
 	public void PlayAudioClick()
 	{
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audioClick != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audioClick != null)
 		{
-			this.audioClick.Play();
+			audioClick.Play();
 		}
 	}
 
 	public void PlayAudioBeautyful()
 	{
-		if (PlayerPrefs.GetInt("IsSound") == 0 && !this.audio_beatuful.isPlaying)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && !audio_beatuful.isPlaying)
 		{
-			this.audio_beatuful.Play();
+			audio_beatuful.Play();
 		}
 	}
 
 	public void PlayAudioBG()
 	{
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audioBG != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audioBG != null)
 		{
-			this.audioBG.Play();
+			audioBG.Play();
 		}
 	}
 
 	public void SetMusicBG(int index)
 	{
-		if (this.audioBG != null)
+		if (audioBG != null)
 		{
-			this.audioBG.clip = this.soundBG[index];
+			audioBG.clip = soundBG[index];
 		}
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audioBG != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audioBG != null)
 		{
-			this.audioBG.Play();
+			audioBG.Play();
 		}
 	}
 
 	public void TurnoffSoundBG()
 	{
-		if (this.audioBG != null)
+		if (audioBG != null)
 		{
-			this.audioBG.Stop();
+			audioBG.Stop();
 		}
 	}
 }

@@ -10,15 +10,15 @@ public class SoundSetting : MonoBehaviour
 
 	private void Start()
 	{
-		this.render = base.GetComponent<SpriteRenderer>();
+		render = GetComponent<SpriteRenderer>();
 		// An unset key reads as 0, so the music sprite shows by default.
 		if (PlayerPrefs.GetInt("IsSound") == 0)
 		{
-			this.render.sprite = this.sprite_music;
+			render.sprite = sprite_music;
 		}
 		else
 		{
-			this.render.sprite = this.sprite_nomusic;
+			render.sprite = sprite_nomusic;
 		}
 	}
 
@@ -36,7 +36,7 @@ public class SoundSetting : MonoBehaviour
 			{
 				GameObject.Find("BG").GetComponent<Sound>().PlayAudioClick();
 			}
-			this.render.sprite = this.sprite_nomusic;
+			render.sprite = sprite_nomusic;
 			PlayerPrefs.SetInt("IsSound", 1);
 			if (GameObject.Find("BG") != null)
 			{
@@ -45,7 +45,7 @@ public class SoundSetting : MonoBehaviour
 		}
 		else
 		{
-			this.render.sprite = this.sprite_music;
+			render.sprite = sprite_music;
 			PlayerPrefs.SetInt("IsSound", 0);
 			if (GameObject.Find("BG") != null)
 			{

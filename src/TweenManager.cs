@@ -1,6 +1,4 @@
-using System;
 using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using UnityEngine;
 
 public class TweenManager : MonoBehaviour
@@ -14,7 +12,7 @@ public class TweenManager : MonoBehaviour
 	private void Awake()
 	{
 		// The start position is captured before any tween moves the object.
-		this.posDf = base.transform.position;
+		posDf = transform.position;
 	}
 
 	private void Start()
@@ -31,18 +29,18 @@ public class TweenManager : MonoBehaviour
 	/// </summary>
 	public void MoveToNewPosition(bool des)
 	{
-		this.destroy = des;
+		destroy = des;
 		TweenParms tweenParms = new TweenParms();
-		tweenParms.Prop("localPosition", this.posNew);
-		HOTween.To(base.transform, 1f, tweenParms).ApplyCallback(CallbackType.OnComplete, new TweenDelegate.TweenCallback(this.Kill));
+		tweenParms.Prop("localPosition", posNew);
+		HOTween.To(transform, 1f, tweenParms).ApplyCallback(CallbackType.OnComplete, Kill);
 	}
 
 	public void MoveToPositionDefault(bool des)
 	{
-		this.destroy = des;
+		destroy = des;
 		TweenParms tweenParms = new TweenParms();
-		tweenParms.Prop("position", this.posDf);
-		HOTween.To(base.transform, 1f, tweenParms).ApplyCallback(CallbackType.OnComplete, new TweenDelegate.TweenCallback(this.Kill));
+		tweenParms.Prop("position", posDf);
+		HOTween.To(transform, 1f, tweenParms).ApplyCallback(CallbackType.OnComplete, Kill);
 	}
 
 	/// <summary>
@@ -50,14 +48,14 @@ public class TweenManager : MonoBehaviour
 	/// </summary>
 	private void Kill()
 	{
-		if (this.destroy)
+		if (destroy)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	public void SetPositionDefault()
 	{
-		base.transform.position = this.posDf;
+		transform.position = posDf;
 	}
 }

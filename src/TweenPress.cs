@@ -23,71 +23,71 @@ public class TweenPress : MonoBehaviour
 
 	private void OnMouseUpAsButton()
 	{
-		this.Press();
+		Press();
 	}
 
 	private void FinishTweenPress()
 	{
-		this.IsPress = false;
+		IsPress = false;
 	}
 
 	public void PlayAudioClick()
 	{
-		// An AudioSource is added on first use so base.audio has something to play.
-		if (base.GetComponent<AudioSource>() == null)
+		// An AudioSource is added on first use so the audio shortcut has something to play.
+		if (GetComponent<AudioSource>() == null)
 		{
-			base.gameObject.AddComponent<AudioSource>();
+			gameObject.AddComponent<AudioSource>();
 		}
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audioclick != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audioclick != null)
 		{
-			base.audio.clip = this.audioclick;
-			base.audio.volume = 1f;
-			base.audio.loop = false;
-			base.audio.Play();
+			audio.clip = audioclick;
+			audio.volume = 1f;
+			audio.loop = false;
+			audio.Play();
 		}
 	}
 
 	public void Press()
 	{
 		// Taps are ignored until CallBack clears IsPress.
-		if (this.IsPress)
+		if (IsPress)
 		{
 			return;
 		}
-		if (this.PlaySoundClick)
+		if (PlaySoundClick)
 		{
 			// The object's own clip takes precedence; otherwise the shared click on "BG" plays.
-			if (this.audioclick != null)
+			if (audioclick != null)
 			{
-				this.PlayAudioClick();
+				PlayAudioClick();
 			}
 			else if (GameObject.Find("BG") != null)
 			{
 				GameObject.Find("BG").GetComponent<Sound>().PlayAudioClick();
 			}
 		}
-		this.IsPress = true;
+		IsPress = true;
 		TweenParms tweenParms = new TweenParms();
 		tweenParms.Prop("localScale", new Vector3(0.8f, 0.8f, 1f));
-		HOTween.To(base.transform, this.timeEff, tweenParms);
-		base.Invoke("PressUp", this.timeEff);
+		HOTween.To(transform, timeEff, tweenParms);
+		Invoke("PressUp", timeEff);
 	}
 
 	private void PressUp()
 	{
 		TweenParms tweenParms = new TweenParms();
 		tweenParms.Prop("localScale", new Vector3(1f, 1f, 1f));
-		HOTween.To(base.transform, this.timeEff, tweenParms);
-		base.Invoke("CallBack", this.timeEff);
+		HOTween.To(transform, timeEff, tweenParms);
+		Invoke("CallBack", timeEff);
 	}
 
 	private void CallBack()
 	{
-		this.FinishTweenPress();
-		if (this.EnableCallback)
+		FinishTweenPress();
+		if (EnableCallback)
 		{
 			// With DontRequireReceiver, a missing method on the target is not an error.
-			this.OJCallback.SendMessage(this.MessageCallback, SendMessageOptions.DontRequireReceiver);
+			OJCallback.SendMessage(MessageCallback, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

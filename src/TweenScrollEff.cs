@@ -9,7 +9,7 @@ public class TweenScrollEff : MonoBehaviour
 
 	private void Start()
 	{
-		this.Scroll();
+		Scroll();
 	}
 
 	private void Update()
@@ -20,7 +20,7 @@ public class TweenScrollEff : MonoBehaviour
 	{
 		TweenParms tweenParms = new TweenParms();
 		// Target's position is read once, so later moves of Target are not followed.
-		tweenParms.Prop("position", this.Target.position);
-		HOTween.To(base.transform, this.TimeSroll, tweenParms);
+		tweenParms.Prop("position", Target.position);
+		HOTween.To(transform, TimeSroll, tweenParms);
 	}
 }

@@ -25,29 +25,29 @@ public class Voisen : MonoBehaviour
 		{
 			return;
 		}
-		this.effWater.SetActive(true);
-		this.PlayAudio();
+		effWater.SetActive(true);
+		PlayAudio();
 	}
 
 	private void OnMouseUp()
 	{
-		if (this.Box != null)
+		if (Box != null)
 		{
 			// Releasing the mouse clears Box.Check.
-			this.Box.Check = false;
+			Box.Check = false;
 		}
-		this.effWater.SetActive(false);
-		base.audio.Stop();
+		effWater.SetActive(false);
+		audio.Stop();
 	}
 
 	public void PlayAudio()
 	{
-		if (PlayerPrefs.GetInt("IsSound") == 0 && this.audio_xanuoc != null)
+		if (PlayerPrefs.GetInt("IsSound") == 0 && audio_xanuoc != null)
 		{
-			base.audio.clip = this.audio_xanuoc;
-			base.audio.volume = 1f;
-			base.audio.loop = true;
-			base.audio.Play();
+			audio.clip = audio_xanuoc;
+			audio.volume = 1f;
+			audio.loop = true;
+			audio.Play();
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -16,46 +15,46 @@ public class XmlImage : MonoBehaviour
 
 	private void Awake()
 	{
-		if (this.isFirst)
+		if (isFirst)
 		{
 			// An object named "LoadAdsApp" with both components must exist in the scene.
-			this.loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
-			this.Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+			loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
+			Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
 			// Hidden when offline. The sprite is assigned only when Connected.
-			if (!this.Testconnect.InternetConnect() || !this.Testconnect.Connected)
+			if (!Testconnect.InternetConnect() || !Testconnect.Connected)
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
-			if (this.Testconnect.Connected)
+			if (Testconnect.Connected)
 			{
 				// Also hidden when the sprite or the store id is null or empty.
-				if (this.loadXmlImage.mySprite == null || this.loadXmlImage.GooglePlayId == string.Empty || this.loadXmlImage.GooglePlayId == null)
+				if (loadXmlImage.mySprite == null || loadXmlImage.GooglePlayId == string.Empty || loadXmlImage.GooglePlayId == null)
 				{
-					base.gameObject.SetActive(false);
+					gameObject.SetActive(false);
 				}
 				else
 				{
-					this.myXmlImage.sprite = this.loadXmlImage.mySprite;
+					myXmlImage.sprite = loadXmlImage.mySprite;
 				}
 			}
 		}
 		else
 		{
-			this.loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
-			this.Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
-			if (!this.Testconnect.InternetConnect() || !this.Testconnect.Connected)
+			loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
+			Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+			if (!Testconnect.InternetConnect() || !Testconnect.Connected)
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
-			if (this.Testconnect.Connected)
+			if (Testconnect.Connected)
 			{
-				if (this.loadXmlImage.mySpriteEnd == null || this.loadXmlImage.GooglePlayIdEnd == string.Empty || this.loadXmlImage.GooglePlayIdEnd == null)
+				if (loadXmlImage.mySpriteEnd == null || loadXmlImage.GooglePlayIdEnd == string.Empty || loadXmlImage.GooglePlayIdEnd == null)
 				{
-					base.gameObject.SetActive(false);
+					gameObject.SetActive(false);
 				}
 				else
 				{
-					this.myXmlImage.sprite = this.loadXmlImage.mySpriteEnd;
+					myXmlImage.sprite = loadXmlImage.mySpriteEnd;
 				}
 			}
 		}
@@ -63,24 +62,24 @@ public class XmlImage : MonoBehaviour
 
 	private void gotoLink()
 	{
-		if (this.isFirst)
+		if (isFirst)
 		{
-			if (this.loadXmlImage.mySprite != null || this.loadXmlImage.GooglePlayId != string.Empty || this.loadXmlImage.GooglePlayId != null)
+			if (loadXmlImage.mySprite != null || loadXmlImage.GooglePlayId != string.Empty || loadXmlImage.GooglePlayId != null)
 			{
-				UnityEngine.Object.Destroy(base.gameObject);
-				Application.OpenURL("market://details?id=" + this.loadXmlImage.GooglePlayId);
+				Destroy(gameObject);
+				Application.OpenURL("market://details?id=" + loadXmlImage.GooglePlayId);
 			}
 		}
-		else if (this.loadXmlImage.mySpriteEnd != null || this.loadXmlImage.GooglePlayIdEnd != string.Empty || this.loadXmlImage.GooglePlayIdEnd != null)
+		else if (loadXmlImage.mySpriteEnd != null || loadXmlImage.GooglePlayIdEnd != string.Empty || loadXmlImage.GooglePlayIdEnd != null)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
-			Application.OpenURL("market://details?id=" + this.loadXmlImage.GooglePlayIdEnd);
+			Destroy(gameObject);
+			Application.OpenURL("market://details?id=" + loadXmlImage.GooglePlayIdEnd);
 		}
 	}
 
 	private void DestroyXmlImage()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	private void Start()

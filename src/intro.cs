@@ -4,7 +4,7 @@ public class intro : MonoBehaviour
 {
 	private void Start()
 	{
-		AudioSource component = base.GetComponent<AudioSource>();
+		AudioSource component = GetComponent<AudioSource>();
 		// Music starts 1.5 seconds after the scene begins.
 		component.PlayDelayed(1.5f);
 	}

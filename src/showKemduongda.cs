@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class showKemduongda : MonoBehaviour
@@ -27,7 +26,7 @@ public class showKemduongda : MonoBehaviour
 		{
 			return;
 		}
-		if (!this.Check)
+		if (!Check)
 		{
 			return;
 		}
@@ -42,21 +41,21 @@ public class showKemduongda : MonoBehaviour
 			GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioFinishAction();
 		}
 		// Cleared so the completion steps run once.
-		this.Check = false;
-		if (this.eff != null)
+		Check = false;
+		if (eff != null)
 		{
-			UnityEngine.Object.Instantiate(this.eff, this.TransformEff.position, Quaternion.identity);
+			Instantiate(eff, TransformEff.position, Quaternion.identity);
 		}
-		this.drap.StopMove();
-		this.drap.SetPosDefault(false);
+		drap.StopMove();
+		drap.SetPosDefault(false);
 		// The next group activates 1.1 s later.
-		base.Invoke("NextGroup", 1.1f);
+		Invoke("NextGroup", 1.1f);
 	}
 
 	private void NextGroup()
 	{
-		this.ClearKemduongthe.enabled = true;
-		this.NextItem.Active();
+		ClearKemduongthe.enabled = true;
+		NextItem.Active();
 	}
 
 	private void OnTriggerStay2D(Collider2D other)
@@ -68,7 +67,7 @@ public class showKemduongda : MonoBehaviour
 				// A finished item no longer arms the check, so the completion steps run once.
 				if (other.gameObject.tag != "Kemduongthe")
 				{
-					this.Check = true;
+					Check = true;
 				}
 				Color color = other.GetComponent<SpriteRenderer>().color;
 				// Each physics step in contact adds 0.025 alpha. Starting from 0, it takes 40
@@ -77,8 +76,8 @@ public class showKemduongda : MonoBehaviour
 				other.GetComponent<SpriteRenderer>().color = color;
 				if (color.a >= 1f)
 				{
-					this.Help[i - 1].SetActive(false);
-					this.NextItem.GetComponent<DrapItem>().Help2[i - 1] = this.Help[i - 1];
+					Help[i - 1].SetActive(false);
+					NextItem.GetComponent<DrapItem>().Help2[i - 1] = Help[i - 1];
 					// The retag counts this item as done for the check in Update.
 					other.gameObject.tag = "Kemduongthe";
 				}
