@@ -128,7 +128,7 @@ public class ClearMatla : MonoBehaviour
             if (audioeff != null)
             {
                 audio.clip = audioeff;
-                audio.loop = IsLoopSound ? true : false;
+                audio.loop = IsLoopSound;
                 audio.Play();
             }
         }

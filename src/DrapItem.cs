@@ -69,7 +69,7 @@ public class DrapItem : MonoBehaviour {
 					}
 					foreach(GameObject OJ in  OJChild){
 						if(OJ!=null){
-							OJ.renderer.sortingOrder+=layerDrap;;
+							OJ.renderer.sortingOrder+=layerDrap;
 						}
 					}
 					layerRaised=true;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
 
 /// <summary>
 /// Survives scene loads so the loading scene can read the parsed timings after this object's scene
@@ -75,7 +74,7 @@ public class LoadRemotePolicy : MonoBehaviour
 		// check for errors
 		if (www.error == null) {
 
-			StringDataJson = (String)www.text.ToString (); 
+			StringDataJson = www.text;
 
 			ParseDataServerEnd (StringDataJson);
 		}
@@ -125,7 +124,7 @@ public class LoadRemotePolicy : MonoBehaviour
         if (www.error == null)
         {
 
-            StringDataJson = (String)www.text.ToString();
+            StringDataJson = www.text;
 
             ParseDataServer(StringDataJson);
         }

@@ -33,7 +33,7 @@ public class PressHopKem : MonoBehaviour {
 	void TweenUp(){
 		Holoville.HOTween.TweenParms tw = new Holoville.HOTween.TweenParms ();
 		tw.Prop("position",(new Vector3(0.0f,0.3f, 0.0f) + OJNext.transform.position));
-		Holoville.HOTween.Core.ABSTweenComponent tweeners = Holoville.HOTween.HOTween.To (OJNext.transform,0.6f,tw);
+		Holoville.HOTween.HOTween.To (OJNext.transform,0.6f,tw);
 		// The delay matches the 0.6 second tween so the drop starts as the lift ends.
 		Invoke ("TweenDown",0.6f);
 	}
@@ -41,7 +41,7 @@ public class PressHopKem : MonoBehaviour {
 	void TweenDown(){
 		Holoville.HOTween.TweenParms tw = new Holoville.HOTween.TweenParms ();
 		tw.Prop("position",posDf);
-		Holoville.HOTween.Core.ABSTweenComponent tweeners = Holoville.HOTween.HOTween.To (OJNext.transform,0.5f,tw);
+		Holoville.HOTween.HOTween.To (OJNext.transform,0.5f,tw);
 		Invoke ("Active",0.5f);
 	}
 

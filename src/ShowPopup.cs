@@ -17,7 +17,7 @@ public class ShowPopup : MonoBehaviour {
 		TweenParms tween1 = new TweenParms ();
 		tween1.Prop("localScale",new Vector3(0.9f,0.9f,1.0f));
 		tween1.OnComplete(PlayAudio);
-		Holoville.HOTween.Core.ABSTweenComponent tweeners1 = HOTween.To (transform,0.6f,tween1);
+		HOTween.To (transform,0.6f,tween1);
 		Invoke ("ShowPanel",0.2f);
 
 	}
@@ -69,7 +69,7 @@ public class ShowPopup : MonoBehaviour {
 		TweenParms tween1 = new TweenParms ();
 		tween1.Prop("localScale",new Vector3(0,0,1.0f));
 		tween1.OnComplete(Next);
-		Holoville.HOTween.Core.ABSTweenComponent tweeners1 = HOTween.To (transform,1.0f,tween1);
+		HOTween.To (transform,1.0f,tween1);
 		 
 	}
 
