@@ -52,7 +52,7 @@ public class LoadRemotePolicy : MonoBehaviour
 
 	};
 
-    string StringDataJson;
+    string StringData;
 	public ParentsControl BtPrivacyShow;
 	public PolicyControl PolicyShow = PolicyControl.On;
 	bool CountTime = false;
@@ -74,9 +74,9 @@ public class LoadRemotePolicy : MonoBehaviour
 		// check for errors
 		if (www.error == null) {
 
-			StringDataJson = www.text;
+			StringData = www.text;
 
-			ParseDataServerEnd (StringDataJson);
+			ParseDataServerEnd (StringData);
 		}
 	}
 
@@ -87,20 +87,20 @@ public class LoadRemotePolicy : MonoBehaviour
 	/// </summary>
 	void ParseDataServerEnd(string data){
 
-		string[] splitDatax = data.Split ('|');
+		string[] splitData = data.Split ('|');
 		//DATA 1
-		string[] dataMLink = splitDatax[2].Split('=');
+		string[] dataMLink = splitData[2].Split('=');
 
 		//DATA 2
-		string[] dataAds = splitDatax[3].Split('=');
+		string[] dataAds = splitData[3].Split('=');
 		// Fields 2 and 3 go to LoadXmlImage; fields 0 and 1 go to LoadAdsInApp, in that order.
 		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd(dataAds[1],dataMLink[1]);
 
 		//DATA APP
-		string[] AppJson = splitDatax[0].Split('=');
+		string[] dataApp = splitData[0].Split('=');
 		//DATA APP 2
-		string[] appJson2 = splitDatax[1].Split('=');
-		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(AppJson[1],appJson2[1]);
+		string[] dataApp2 = splitData[1].Split('=');
+		GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(dataApp[1],dataApp2[1]);
 
 
 	}
@@ -124,9 +124,9 @@ public class LoadRemotePolicy : MonoBehaviour
         if (www.error == null)
         {
 
-            StringDataJson = www.text;
+            StringData = www.text;
 
-            ParseDataServer(StringDataJson);
+            ParseDataServer(StringData);
         }
     }
 
@@ -143,20 +143,20 @@ public class LoadRemotePolicy : MonoBehaviour
         string[] DataSplit = data.Split('|');
 
         //Data 1
-        string[] dataSv1 = DataSplit[0].Split('=');
-        string[] dataSv2 = DataSplit[1].Split('=');
+        string[] dataParents = DataSplit[0].Split('=');
+        string[] dataPolicy = DataSplit[1].Split('=');
 
 
         // A flag counts as on only when its value equals "on" exactly; any other text, including
         // "On", turns it off.
-        string qck = "on";
+        string valueOn = "on";
 
         //Data CaseToUse
         string[] CaseToUse = DataSplit[2].Split('=');
 
-        //Data caleDown
-        string[] caleDown = DataSplit[3].Split('=');
-        string[] caleShow = DataSplit[4].Split('=');
+        //Data loadTime, showTime
+        string[] dataLoadTime = DataSplit[3].Split('=');
+        string[] dataShowTime = DataSplit[4].Split('=');
 
         //Ads Data
         string[] adsImg = DataSplit[7].Split('=');
@@ -165,8 +165,8 @@ public class LoadRemotePolicy : MonoBehaviour
         // int.Parse throws on non-numeric text, leaving the remaining fields unparsed and the
         // inspector defaults in place.
         caseToUse = int.Parse(CaseToUse[1]);
-        loadTime = int.Parse(caleDown[1]);
-        showTime = int.Parse(caleShow[1]);
+        loadTime = int.Parse(dataLoadTime[1]);
+        showTime = int.Parse(dataShowTime[1]);
 
 
 
@@ -178,7 +178,7 @@ public class LoadRemotePolicy : MonoBehaviour
 
         GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServer(adsAppLink[1],adsAppImg[1]);
 
-        if (dataSv1[1].Equals(qck))
+        if (dataParents[1].Equals(valueOn))
         {
 			BtPrivacyShow = ParentsControl.On;
         }
@@ -189,7 +189,7 @@ public class LoadRemotePolicy : MonoBehaviour
 
 
 
-        if (dataSv2[1].Equals(qck))
+        if (dataPolicy[1].Equals(valueOn))
         {
 			PolicyShow = PolicyControl.On;
         }

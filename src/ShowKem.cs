@@ -23,10 +23,10 @@ public class ShowKem : MonoBehaviour {
 			return;
 		}
 		if (Check) {
-			GameObject[] smokes = GameObject.FindGameObjectsWithTag("Kemduongmat");
+			GameObject[] finishedPatches = GameObject.FindGameObjectsWithTag("Kemduongmat");
 			// Finished patches are renamed and tagged "Kemduongmat"; four tagged objects means all
 			// are done.
-			if (smokes.Length == 4) {
+			if (finishedPatches.Length == 4) {
 
 				if (GameObject.Find ("BGScreen") != null) {
 					GameObject.Find ("BGScreen").GetComponent<SoundEffect> ().PlayAudioFinishAction ();	
@@ -57,12 +57,12 @@ public class ShowKem : MonoBehaviour {
 			if (other.gameObject.name == "Kemduongmat" + i) {
 	
 				Check = true;
-				Color bdff = other.GetComponent<SpriteRenderer> ().color;
+				Color myColor = other.GetComponent<SpriteRenderer> ().color;
 				// Alpha rises 0.025 per physics contact step, so a patch starting at 0 needs 40
 				// steps.
-				bdff = new Color (bdff.r, bdff.g, bdff.b, bdff.a + 0.025f); 
-				other.GetComponent<SpriteRenderer> ().color = bdff;
-				if (bdff.a >= 1) {
+				myColor = new Color (myColor.r, myColor.g, myColor.b, myColor.a + 0.025f); 
+				other.GetComponent<SpriteRenderer> ().color = myColor;
+				if (myColor.a >= 1) {
 					if(Help[(i-1)] != null){
 						Destroy (Help [i-1]);	
 					}
