@@ -29,7 +29,7 @@ public class PaintTests : World
 	{
 		Grab(brush.transform.position.x, brush.transform.position.y);
 		foreach ((float x, float y) in new[] { (1.75f, -0.25f), (2.25f, -0.25f), (1.75f, 0.25f), (2.25f, 0.25f) })
-			Drag(x, y, 0.02f);
+			Drag(x, y, Engine.FrameTime);
 		Engine.Frame();
 		Drop();
 	}
